@@ -31,7 +31,7 @@ public class PlayerMovementTests
     [Fact]
     public void ThrusterEaseBackKeepsTheSignAndStopsOnVerticalInput()
     {
-        for (int i = 0; i < 3; i++) Program.Frame("Vertical1=1 Vertical2=-1", players);
+        for (int i = 0; i < 4; i++) Program.Frame("Vertical1=1 Vertical2=-1", players);
         Program.Frame("", players);
         Assert.Equal((319.5f, 40.5f), (Tilt(0), Tilt(1)));
         Program.Frame("", players);
